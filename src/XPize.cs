@@ -1454,7 +1454,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 			try
 			{
 				RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Advanced", true);
-				key.SetValue("HideIcons", h);
+				key.SetValue("HideIcons", h ? 1 : 0);
 			}
 			catch (Exception)
 			{
@@ -2142,15 +2142,14 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 					manifest.Write("</assembly>");
 					
 					manifest.Close();
-					setAllButtonsStatus(false);
-					lstFiles.Items.Clear();
 				}
 				catch (Exception)
 				{
 					MessageBox.Show(this, "Application path is inaccessible!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					lstFiles.Items.Clear();
 				}
 			}
+			setAllButtonsStatus(false);
+			lstFiles.Items.Clear();
 		}
 
 		private void ctxtAdd_Click(object sender, System.EventArgs e)

@@ -13,7 +13,7 @@
 #define DEFVIEW 0x10020
 #define LISTVIEW 0x10030
 
-static unsigned int view = 0, color = 0x00A56E3A;
+static unsigned int view, color;
 
 static const char *state_file(void)
 {
@@ -24,10 +24,11 @@ static const char *state_file(void)
 static void load_state(void)
 {
 	FILE *f = fopen(state_file(), "r");
+	view = 0;
+	color = 0x00A56E3A;
 	if (f)
 	{
-		if (fscanf(f, "%u %x", &view, &color) != 2)
-			view = 0;
+		fscanf(f, "%u %x", &view, &color);
 		fclose(f);
 	}
 }
