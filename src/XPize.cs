@@ -1373,6 +1373,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 			{
 				RegistryKey key = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop\\WindowMetrics", true);
 				key.SetValue("IconTitleWrap", v);
+				key.Close();
 			}
 			catch (Exception)
 			{
@@ -1387,6 +1388,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 				RegistryKey key = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop\\WindowMetrics", true);
 				key.SetValue("IconSpacing", Convert.ToString(h));
 				key.SetValue("IconVerticalspacing", Convert.ToString(v));
+				key.Close();
 			}
 			catch (Exception)
 			{
@@ -1455,6 +1457,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 			{
 				RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Advanced", true);
 				key.SetValue("HideIcons", h ? 1 : 0);
+				key.Close();
 			}
 			catch (Exception)
 			{
@@ -1547,6 +1550,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 				key.SetValue("Shell Icon Size", icon_size);
 				key.SetValue("Shell Small Icon Size", small_icon_size);
 				key.SetValue("Shell Icon BPP", bpp);
+				key.Close();
 				// apply -> setting
 				API.SendMessage(0xffff, 0x001a, 0x002a, 0);
 			}
@@ -1777,9 +1781,9 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 			settings.Width = this.Size.Width;
 			settings.Height = this.Size.Height;
 
-			// The relative file name, e.g. "XPizeSettings.jdoe.dat", resolves against the current
+			// The file, e.g. "XPizeSettings.jdoe.dat", is kept in the program's folder, whatever the
 			// working directory, one file per Windows user name.
-			if (Save.SaveToFile(settings, "XPizeSettings." + Environment.UserName + ".dat"))
+			if (Save.SaveToFile(settings, Path.Combine(Application.StartupPath, "XPizeSettings." + Environment.UserName + ".dat")))
 				return true;
 			else
 				return false;
@@ -1788,7 +1792,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 		private bool LoadSettings()
 		{
 			// A null result means no file could be read, and the current settings object is kept.
-			Settings set = Save.ReadFromFile("XPizeSettings." + Environment.UserName + ".dat");
+			Settings set = Save.ReadFromFile(Path.Combine(Application.StartupPath, "XPizeSettings." + Environment.UserName + ".dat"));
 			if (set != null)
 			{
 				settings = set;
@@ -1858,6 +1862,8 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 			{
 				regSetupKey.DeleteValue(name);
 			}
+			if (regSetupKey != null)
+				regSetupKey.Close();
 		}
 
 		private void addApplicationStartup(string name, string path, string prms)
@@ -1871,6 +1877,8 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 				// own leading space, as " /S" does.
 				regSetupKey.SetValue(name, "\"" + path + "\"" + prms);
 			}
+			if (regSetupKey != null)
+				regSetupKey.Close();
 		}
 
 		private void menuTrayTransparentEnable_Click(object sender, System.EventArgs e)
@@ -1938,10 +1946,12 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 					catch 
 					{
 					}
-					if (File.Exists(TaskSwitchXPfile)) 
-					{
-						addApplicationStartup("TaskSwitchXP", TaskSwitchXPfile, "");
-					}
+				}
+				if (regAppPath != null)
+					regAppPath.Close();
+				if (File.Exists(TaskSwitchXPfile)) 
+				{
+					addApplicationStartup("TaskSwitchXP", TaskSwitchXPfile, "");
 				}
 				else 
 				{
@@ -2169,8 +2179,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 					}
 					setAllButtonsStatus(true);
 			}
-			else
-				fileDialog.Dispose();
+			fileDialog.Dispose();
 		}
 
 		private void ctxtClear_Click(object sender, System.EventArgs e)

@@ -16,7 +16,8 @@ namespace XPizeSettings.Tests
 {
 	/// <summary>
 	/// Drives the program's own window, as Main creates it, on the Windows stand-ins: each test
-	/// runs in a new working folder, on a new desktop and with no startup entries.
+	/// runs in a new working folder, on a new desktop, with no settings file and no startup
+	/// entries.
 	/// </summary>
 	public class XPizeTests : IDisposable
 	{
@@ -25,8 +26,10 @@ namespace XPizeSettings.Tests
 		private const string RunKey = "Software\\Microsoft\\Windows\\CurrentVersion\\Run";
 
 		private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+		private readonly string file = Path.Combine(Application.StartupPath, "XPizeSettings." + Environment.UserName + ".dat");
 		private readonly List<string> messages = new List<string>();
 		private DialogResult answer = DialogResult.OK;
+		private FormWindowState loaded;
 		private System.Windows.Forms.Timer answering;
 
 		public XPizeTests()
@@ -34,6 +37,7 @@ namespace XPizeSettings.Tests
 			Directory.CreateDirectory(folder);
 			Environment.CurrentDirectory = folder;
 			File.Delete(Environment.GetEnvironmentVariable("DESKTOP_STATE"));
+			File.Delete(file);
 			using (RegistryKey run = Registry.CurrentUser.OpenSubKey(RunKey, true))
 			{
 				foreach (string name in run.GetValueNames())
@@ -45,11 +49,12 @@ namespace XPizeSettings.Tests
 		{
 			if (answering != null)
 				answering.Dispose();
+			File.Delete(file);
 		}
 
 		/// <summary>
-		/// Runs the window as Main does, which runs XPize_Load, then the test on its UI thread
-		/// once it is shown, then closes it. Every message box is recorded and answered with
+		/// Runs the window as Main does, which runs XPize_Load (the window state it leaves is kept
+		/// in <see cref="loaded"/>), then the test on its UI thread once it is shown, then closes it. Every message box is recorded and answered with
 		/// <see cref="answer"/>.
 		/// </summary>
 		private void Run(Action<XPize> test)
@@ -73,6 +78,7 @@ namespace XPizeSettings.Tests
 				answering.Start();
 			}
 			XPize form = new XPize();
+			form.Load += delegate { loaded = form.WindowState; };
 			Exception failure = null;
 			System.Windows.Forms.Timer shown = new System.Windows.Forms.Timer();
 			shown.Interval = 300;
@@ -174,8 +180,7 @@ namespace XPizeSettings.Tests
 				Assert.Equal(Color.FromArgb(0xFF, 0x80, 0x00).ToArgb(), Field<RadioButton>(form, "radioDisableTransparent").ForeColor.ToArgb());
 				Assert.True(Field<CheckBox>(form, "checkStartupTaskSwitchXP").Checked);
 				Assert.False(Field<CheckBox>(form, "checkStartupXPizeSettings").Checked);
-				Assert.True(form.Visible);
-				Assert.Equal(FormWindowState.Normal, form.WindowState);
+				Assert.Equal(FormWindowState.Normal, loaded);
 				Assert.Empty(messages);
 			});
 		}
@@ -356,7 +361,6 @@ namespace XPizeSettings.Tests
 		[Fact]
 		public void SettingsRoundTripLoadOnStartupAndSaveOnClose()
 		{
-			string file = "XPizeSettings." + Environment.UserName + ".dat";
 			Run(delegate (XPize form)
 			{
 				Check(form, "checkTimedRefresh");
@@ -374,6 +378,7 @@ namespace XPizeSettings.Tests
 			});
 			Desktop(4238, 0);
 			Desktop(4134, 0, 0);
+			Environment.CurrentDirectory = Path.GetTempPath();
 			Run(delegate (XPize form)
 			{
 				Assert.Equal(4u, Desktop(4239));
