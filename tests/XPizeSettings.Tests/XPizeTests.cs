@@ -54,8 +54,8 @@ namespace XPizeSettings.Tests
 
 		/// <summary>
 		/// Runs the window as Main does, which runs XPize_Load (the window state it leaves is kept
-		/// in <see cref="loaded"/>), then the test on its UI thread once it is shown, then closes it. Every message box is recorded and answered with
-		/// <see cref="answer"/>.
+		/// in <see cref="loaded"/>), then the test on its UI thread once it is shown, then closes
+		/// it. Every message box is recorded and answered with <see cref="answer"/>.
 		/// </summary>
 		private void Run(Action<XPize> test)
 		{
