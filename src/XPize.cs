@@ -1719,7 +1719,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 		/// </summary>
 		private int convertSpacingFriendToUgly(decimal s)
 		{
-			return (int) Math.Round(- (Math.Abs(s) * 3515625 * 0.00001M));
+			return (int) Math.Round(- (Math.Abs(s) * 35.15625M));
 		}
 
 		private void radioSize32_CheckedChanged(object sender, System.EventArgs e)
