@@ -1257,7 +1257,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 					uint colorRefHex = API.SendMessage(desktop, 4133, 0, 0);
 					// The transparent value written by setTransparentIcons is 0xFFFFFFFF, so this
 					// exact value is read as "transparent".
-					if (colorRefHex == 4294967295)  //0xFFffFFff
+					if (colorRefHex == 0xFFFFFFFF)
 					{
 						radioEnableTransparent.Select();
 					}
