@@ -2101,7 +2101,7 @@ private System.Windows.Forms.CheckBox checkStartupXPizeReloader;
 				try
 				{
 					string path = Path.GetDirectoryName(addItem.Text);
-					string file = Path.GetFileName(addItem.Text).ToString();
+					string file = Path.GetFileName(addItem.Text);
 					// The manifest is written next to the program as "<name>.exe.manifest". For
 					// example, C:\App\old.exe gives C:\App\old.exe.manifest. An existing file of
 					// that name is overwritten.
